@@ -1,0 +1,43 @@
+using UnityEngine;
+using System;
+
+public class boxe : MonoBehaviour
+{
+    public Vector3 pos;
+    public GameObject guit;
+    void OnMouseDown()
+    {
+        guit = GameObject.Find("GUI");
+        ExampleClass gui = guit.GetComponent<ExampleClass>();
+        int[] first = new int[3];
+
+        first[0] = (int)(pos.x);
+        first[1] = (int)(pos.y);
+        first[2] = (int)(pos.z);
+
+
+        if (gui.leva == true)
+        {
+            String pcúciù = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
+            String ideal;
+            if (gui.brack == false)
+            {
+                ideal = gui.ideale + pcúciù;
+            }
+            else
+            {
+                ideal = gui.conversione2(gui.ideale) + pcúciù;
+
+            }
+            ideal = gui.pulisci(ideal);
+            int[,] pcúciù2 = gui.generatori(ideal).generators;
+            if (gui.finito(pcúciù2)[0] == true & gui.finito(pcúciù2)[1] == true & gui.finito(pcúciù2)[2] == true)
+            {
+                gui.ideale = ideal;
+                gui.done = false;
+            }
+
+        }
+
+    }
+}

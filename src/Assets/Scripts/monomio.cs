@@ -1,0 +1,42 @@
+using UnityEngine;
+using System;
+
+public class monomio : MonoBehaviour
+{
+    public Vector3 pos;
+    public GameObject guit;
+    void OnMouseDown()
+    {
+        guit = GameObject.Find("GUI");
+        ExampleClass gui = guit.GetComponent<ExampleClass>();
+
+        if (gui.add == true)
+        {
+            Vector3 poss = transform.parent.GetComponent<monomio>().pos;
+            int[] first = new int[3];
+
+            first[0] = (int)(poss.x);
+            first[1] = (int)(poss.y);
+            first[2] = (int)(poss.z);
+
+            String s = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
+            String ideal;
+            if (gui.brack == false)
+            {
+                ideal = gui.ideale.Replace(s, "");
+            }
+            else
+            {
+                ideal = gui.conversione2(gui.ideale).Replace(s, "");
+            }
+            ideal = gui.pulisci(ideal);
+            int[,] s1 = gui.generatori(ideal).generators;
+            if (gui.finito(s1)[0] == true & gui.finito(s1)[1] == true & gui.finito(s1)[2] == true)
+            {
+                gui.ideale = ideal;
+                gui.done = false;
+            }
+        }
+
+    }
+}
