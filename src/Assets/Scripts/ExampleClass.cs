@@ -459,7 +459,7 @@ public class ExampleClass : MonoBehaviour
                     }
                     else
                     {
-                        dimentica(i + 1);
+                        dimentica(i + 1 + (int)scroll);
                     }
                 }
             }
@@ -1853,54 +1853,12 @@ public class ExampleClass : MonoBehaviour
 
     private int[,] interseca(int[,] a, int[,] b)
     {
-        int[,] c = new int[3, a.GetLength(1) + b.GetLength(1)];
-        for (int i = 0; i < a.GetLength(1); i++)
+        int[,] c = new int[3, a.GetLength(1) * b.GetLength(1)];
+        for (int k = 0; k < c.GetLength(1); k++)
         {
-            int[] h = new int[3] { a[0, i], a[1, i], a[2, i] };
-            if (cista(b, h, b.GetLength(1)))
+            for (int w = 0; w < 3; w++)
             {
-                c[0, i] = a[0, i];
-                c[1, i] = a[1, i];
-                c[2, i] = a[2, i];
-            }
-            else
-            {
-                c[0, i] = 0;
-                c[1, i] = 0;
-                c[2, i] = 0;
-            }
-        }
-
-        for (int j = 0; j < b.GetLength(1); j++)
-        {
-            int[] h = new int[3] { b[0, j], b[1, j], b[2, j] };
-            if (cista(a, h, a.GetLength(1)))
-            {
-                c[0, j + a.GetLength(1)] = b[0, j];
-                c[1, j + a.GetLength(1)] = b[1, j];
-                c[2, j + a.GetLength(1)] = b[2, j];
-            }
-            else
-            {
-                c[0, j + a.GetLength(1)] = 0;
-                c[1, j + a.GetLength(1)] = 0;
-                c[2, j + a.GetLength(1)] = 0;
-            }
-        }
-
-        int[] see = new int[3];
-        for (int j = 0; j < c.GetLength(1) + 1; j++)
-        {
-            if (j < c.GetLength(1))
-            {
-                see[0] = c[0, j];
-                see[1] = c[1, j];
-                see[2] = c[2, j];
-                if (see[2] == 0 && see[1] == 0 && see[0] == 0)
-                {
-                    c = removerow(c, j);
-                    j--;
-                }
+                c[w, k] = Mathf.Max(a[w, k / b.GetLength(1)], b[w, k % b.GetLength(1)]);
             }
         }
 

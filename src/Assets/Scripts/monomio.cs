@@ -23,11 +23,11 @@ public class monomio : MonoBehaviour
             String ideal;
             if (gui.brack == false)
             {
-                ideal = gui.ideale.Replace(s, "");
+                ideal = (";" + gui.ideale).Replace(s, "");
             }
             else
             {
-                ideal = gui.conversione2(gui.ideale).Replace(s, "");
+                ideal = (";" + gui.conversione2(gui.ideale)).Replace(s, "");
             }
             ideal = gui.pulisci(ideal);
             int[,] s1 = gui.generatori(ideal).generators;
