@@ -1,0 +1,5 @@
+public class gens
+{
+    public int numero;
+    public int[,] generators;
+}
