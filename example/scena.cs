@@ -191,9 +191,13 @@ public class scena
             {
                 testo += " " + ++campi + ":\"" + c.name + "\"";
             }
+            else if (c.kind == "label")
+            {
+                testo += " \"" + c.name + "\"";
+            }
             else
             {
-                testo += (c.kind == "label" ? " \"" : " scroll=") + c.name + (c.kind == "label" ? "\"" : "");
+                testo += " scroll=" + c.name;
             }
         }
         testo += "\ngraph:";
