@@ -18,6 +18,8 @@ public class lavori
         schermo = s.fai("type 1 (2,0,0);(0,3,0)", "click go");
         Assert.Equal("", s.grafo());
         Assert.Contains("\"Colength =0\"", schermo);
+        s.fai("type 1 ;", "click go");
+        Assert.Equal("(0,0,0)", s.esempio.ideale);
     }
 
     [Fact]
@@ -26,6 +28,10 @@ public class lavori
         scena s = banco.nuova();
         s.fai("type 1 (3,0,0);(0,3,0);(0,0,3)", "type 2 1", "type 3 1", "click aggiungere");
         Assert.Equal("(3,0,0);(0,3,0);(0,0,3);(1,1,0)", s.esempio.ideale);
+        s.fai("type 2 a", "click aggiungere");
+        Assert.Equal("(3,0,0);(0,0,3);(0,1,0)", s.esempio.ideale);
+        s.fai("click noparente", "type 1 x^3,y^3,z^3", "click aggiungere");
+        Assert.Equal("x^3,z^3,y", s.esempio.ideale);
     }
 
     [Fact]
@@ -85,6 +91,16 @@ public class lavori
         schermo = s.fai("click ico2 1", "scroll 0");
         Assert.Contains("\"1. (4,0,0);(0,1,0);(0,0,1)\" [ico2] \"2. (3,0,0);(0,1,0);(0,0,1)\" [ico2] \"3. (1,0,0);(0,1,0);(0,0,1)\" [ico2] \"4. \"", schermo);
         Assert.DoesNotContain("(0,1,0)", s.fai("click ripulire").Replace("1:\"(4,0,0);(0,1,0);(0,0,1)\"", ""));
+        Screen.height = 1350;
+        try
+        {
+            // a window that shows 29 of the 30 entries still scrolls to the last
+            Assert.Contains("\"30. \" [ico2] scroll=1", s.fai("scroll 1"));
+        }
+        finally
+        {
+            Screen.height = 1080;
+        }
         Assert.Contains("[cart]", s.fai("click nocart"));
     }
 
@@ -115,6 +131,8 @@ public class lavori
         Assert.Equal("square(-1, 0, 0) square(0, 0, 0) 3(-1, 0.1, 0) 1(0, 0.1, 0)", s.grafo());
         Assert.Contains("\"Colength =4\"", s.fai("click Dim3"));
         Assert.Equal("box(0, 0, 0) box(0, 1, 0) box(1, 0, 0) box(2, 0, 0)", s.grafo());
+        Assert.Contains("\"Colength =0\"", s.fai("type 1 (2,0,0);(0,3,0)", "click Dim2"));
+        Assert.Equal("", s.grafo());
     }
 
     [Fact]
@@ -172,7 +190,7 @@ public class lavori
         Assert.Equal("x^2,y^2,z^2", s.esempio.ideale);
         s.fai("pick 0 0 2");
         Assert.Equal("x^2,y^2,z^2", s.esempio.ideale);
-        s.fai("click agg", "pick 1 1 1");
+        s.fai("type 1 x^2,,,y^2,z^2", "click agg", "pick 1 1 1");
         Assert.Equal("x^2,y^2,z^2,xyz", s.esempio.ideale);
         Assert.Contains("label(1, 1, 1)=xyz", s.grafo());
         Assert.Contains("[edit]", s.fai("click redit"));

@@ -464,7 +464,7 @@ public class ExampleClass : MonoBehaviour
                 }
             }
 
-            if (jjj < 29)
+            if (jjj < 30)
             {
                 scroll = GUI.VerticalScrollbar(
                     new Rect(
@@ -532,7 +532,7 @@ public class ExampleClass : MonoBehaviour
                 if (!brack)
                 {
                     ideale = pulisci(ideale);
-                    ideale = ideale + ";(" + x + "," + y + "," + z + ")";
+                    ideale = pulisci(ideale + ";(" + x + "," + y + "," + z + ")");
                     int[,] gens = generatori(ideale).generators;
                     gens = minimalize(gens, gens.GetLength(1));
                     ideale = conversint(gens);
@@ -546,7 +546,7 @@ public class ExampleClass : MonoBehaviour
                     else
                     {
                         ideale = pulisci1(ideale);
-                        ideale = conversione(conversione2(ideale) + ";(" + x + "," + y + "," + z + ")");
+                        ideale = conversione(pulisci(conversione2(ideale) + ";(" + x + "," + y + "," + z + ")"));
                         int[,] gens = generatori(conversione2(ideale)).generators;
                         gens = minimalize(gens, gens.GetLength(1));
                         ideale = conversione(conversint(gens));
@@ -1514,6 +1514,7 @@ public class ExampleClass : MonoBehaviour
                 if (a[i1] == "")
                 {
                     a = remove(a, i1);
+                    i1--;
                 }
             }
 
@@ -1893,7 +1894,7 @@ public class ExampleClass : MonoBehaviour
         {
             idea = idea.Substring(0,idea.Length-1);
         }
-        if (idea.Substring(0,1) == ";")
+        if (idea.StartsWith(";"))
         {
             idea = idea.Substring(1);
         }
@@ -1937,7 +1938,7 @@ public class ExampleClass : MonoBehaviour
             }
         }
         idea = string.Join(";", a);
-        return idea;
+        return idea == "" ? "1" : idea;
     }
 
     public string pulisci1(string idea)
@@ -2057,6 +2058,10 @@ public class ExampleClass : MonoBehaviour
         GameObject[] xx = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, this.xx, xy, xz };
         distruggi();
         GameObject.Find("grafico").transform.rotation = Quaternion.Euler(0, 0, 0);
+        if (!finito(gens)[0] || !finito(gens)[1] || !finito(gens)[2])
+        {
+            return;
+        }
         int leng = gens.GetLength(1);
         int[,] genss = new int[2, leng];
         for (int i = 0; i < leng; i++)
