@@ -18,20 +18,20 @@ public class boxe : MonoBehaviour
 
         if (gui.leva == true)
         {
-            String pcúciù = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
+            String generatore = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
             String ideal;
             if (gui.brack == false)
             {
-                ideal = gui.ideale + pcúciù;
+                ideal = gui.ideale + generatore;
             }
             else
             {
-                ideal = gui.conversione2(gui.ideale) + pcúciù;
+                ideal = gui.conversione2(gui.ideale) + generatore;
 
             }
             ideal = gui.pulisci(ideal);
-            int[,] pcúciù2 = gui.generatori(ideal).generators;
-            if (gui.finito(pcúciù2)[0] == true & gui.finito(pcúciù2)[1] == true & gui.finito(pcúciù2)[2] == true)
+            int[,] gens = gui.generatori(ideal).generators;
+            if (gui.finito(gens)[0] == true & gui.finito(gens)[1] == true & gui.finito(gens)[2] == true)
             {
                 gui.ideale = ideal;
                 gui.done = false;

@@ -19,19 +19,19 @@ public class monomio : MonoBehaviour
             first[1] = (int)(poss.y);
             first[2] = (int)(poss.z);
 
-            String s = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
+            String generatore = ";(" + first[0].ToString() + "," + first[1].ToString() + "," + first[2].ToString() + ")";
             String ideal;
             if (gui.brack == false)
             {
-                ideal = (";" + gui.ideale).Replace(s, "");
+                ideal = (";" + gui.ideale).Replace(generatore, "");
             }
             else
             {
-                ideal = (";" + gui.conversione2(gui.ideale)).Replace(s, "");
+                ideal = (";" + gui.conversione2(gui.ideale)).Replace(generatore, "");
             }
             ideal = gui.pulisci(ideal);
-            int[,] s1 = gui.generatori(ideal).generators;
-            if (gui.finito(s1)[0] == true & gui.finito(s1)[1] == true & gui.finito(s1)[2] == true)
+            int[,] gens = gui.generatori(ideal).generators;
+            if (gui.finito(gens)[0] == true & gui.finito(gens)[1] == true & gui.finito(gens)[2] == true)
             {
                 gui.ideale = ideal;
                 gui.done = false;
