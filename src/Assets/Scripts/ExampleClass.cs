@@ -416,7 +416,7 @@ public class ExampleClass : MonoBehaviour
             {
                 for (int k = 1; k < 31; k++)
                 {
-                    PlayerPrefs.SetString("ideale" + k, ("").ToString());
+                    PlayerPrefs.SetString("ideale" + k, "");
                 }
             }
 
@@ -1033,7 +1033,6 @@ public class ExampleClass : MonoBehaviour
                                 new Vector3(xGG, yGG, zGG) - see,
                                 transform.rotation, graf.transform
                             );
-                            tempob.GetComponent<boxe>();
                             tempob.GetComponent<boxe>().pos = tempob.transform.position+see;
                         }
                     }
@@ -1060,12 +1059,10 @@ public class ExampleClass : MonoBehaviour
                     string[] kk = new string[] { gens[0, i].ToString(), gens[1, i].ToString(), gens[2, i].ToString() };
                     int[] all = new int[] { (kk[0].Length), (kk[1].Length), (kk[2].Length) };
 
-                    _ = ((kk[0].Length) + (kk[1].Length) + (kk[2].Length)) * 15 / 100;
                     GameObject tempob = Instantiate(numgraf,
                         new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
                         transform.rotation, graf.transform
                     );
-                    tempob.GetComponent<monomio>();
                     tempob.GetComponent<monomio>().pos = tempob.transform.position+see;
                     if (gens[0, i] == 0) //x==0
                     {
