@@ -384,7 +384,7 @@ public class ExampleClass : MonoBehaviour
             GUIStyle tex = new GUIStyle(GUI.skin.label);
             tex.fontSize = 30;
             var content = new GUIContent("y^;)");
-            float heightt = tex.CalcHeight(content, 500f);
+            float altezza = tex.CalcHeight(content, 500f);
             tex.normal.textColor = Color.black;
             float[] posareaf = new float[2];
             posareaf[0] = -Screen.width / 60 + Screen.width * 98 / 100 - 3 * dimm;
@@ -422,40 +422,40 @@ public class ExampleClass : MonoBehaviour
 
             GUI.DrawTexture(
                 new Rect(postex[0], postex[1], posareaf[0] - dimm, posareaf[1]), sfondo, ScaleMode.StretchToFill, true);
-            var jjj = Mathf.Min((int)Mathf.Ceil(posareaf[1] / heightt - 1), 30);
-            var l = carica(29, 0);
-            var lab = new string[jjj];
-            for (var i = 0; i < jjj; i++)
+            var righe = Mathf.Min((int)Mathf.Ceil(posareaf[1] / altezza - 1), 30);
+            var salvati = carica(29, 0);
+            var lab = new string[righe];
+            for (var i = 0; i < righe; i++)
             {
                 if (i % 2 == 0)
                 {
                     GUI.DrawTexture(
-                        new Rect(postex[0], postex[1] + i * heightt, posareaf[0] - dimm, heightt),
+                        new Rect(postex[0], postex[1] + i * altezza, posareaf[0] - dimm, altezza),
                         backlabel);
                 }
 
-                lab[i] = (i + 1 + (int)scroll).ToString() + ". " + l[i + (int)scroll];
+                lab[i] = (i + 1 + (int)scroll).ToString() + ". " + salvati[i + (int)scroll];
 
                 var content1 = new GUIContent(lab[i]);
                 if (tex.CalcSize(content1).x > posareaf[0] - dimm)
                 {
                     GUI.Label(
-                        new Rect(postex[0], postex[1] + i * heightt, posareaf[0] - dimm, heightt),
+                        new Rect(postex[0], postex[1] + i * altezza, posareaf[0] - dimm, altezza),
                         (i + 1 + (int)scroll) + ". too long to be showed", tex);
                 }
                 else
                 {
                     GUI.Label(
-                        new Rect(postex[0], postex[1] + i * heightt, posareaf[0] - dimm, heightt), lab[i], tex);
+                        new Rect(postex[0], postex[1] + i * altezza, posareaf[0] - dimm, altezza), lab[i], tex);
                 }
 
                 if (GUI.Button(
-                        new Rect(Mathf.Max(postex[0] - (1 + i % 2) * heightt, 0), postex[1] + i * heightt, heightt,
-                            heightt), ico))
+                        new Rect(Mathf.Max(postex[0] - (1 + i % 2) * altezza, 0), postex[1] + i * altezza, altezza,
+                            altezza), ico))
                 {
                     if (!trashing)
                     {
-                        ideale = l[i + (int)scroll];
+                        ideale = salvati[i + (int)scroll];
                     }
                     else
                     {
@@ -464,13 +464,13 @@ public class ExampleClass : MonoBehaviour
                 }
             }
 
-            if (jjj < 30)
+            if (righe < 30)
             {
                 scroll = GUI.VerticalScrollbar(
                     new Rect(
                         postex[0] + posareaf[0] -
                         dimm, postex[1], dimm, posareaf[1]), scroll, 1, 0.0f,
-                    30 - jjj + 1);
+                    30 - righe + 1);
             }
         }
 
@@ -488,13 +488,13 @@ public class ExampleClass : MonoBehaviour
 
             GUIStyle testo1 = new GUIStyle(GUI.skin.textField);
             testo1.alignment = TextAnchor.MiddleCenter;
-            GUIStyle teeeeee = new GUIStyle(GUI.skin.label);
+            GUIStyle etichetta = new GUIStyle(GUI.skin.label);
             GUI.skin.textField.fontSize = 30;
             GUI.skin.button.fontSize = 30;
-            teeeeee.fontSize = 50;
-            teeeeee.alignment = TextAnchor.UpperLeft;
-            GUI.Label(new Rect(Screen.width / 100, Screen.width / 50 + dimm, Screen.width, Screen.width), "Colength =" + dim, teeeeee);
-            GUI.Label(new Rect(Screen.width / 100, Screen.width / 50 + 2 * dimm, Screen.width, Screen.width), "HS =" + finalhs, teeeeee);
+            etichetta.fontSize = 50;
+            etichetta.alignment = TextAnchor.UpperLeft;
+            GUI.Label(new Rect(Screen.width / 100, Screen.width / 50 + dimm, Screen.width, Screen.width), "Colength =" + dim, etichetta);
+            GUI.Label(new Rect(Screen.width / 100, Screen.width / 50 + 2 * dimm, Screen.width, Screen.width), "HS =" + finalhs, etichetta);
             x =
             GUI.TextField(
                 new Rect(Screen.width / 100, Screen.width / 100, Screen.width * 7 / 200, dimm), x, testo1);
