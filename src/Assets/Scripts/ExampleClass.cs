@@ -1001,7 +1001,7 @@ public class ExampleClass : MonoBehaviour
     private void butt(int[,] gens)
     {
         float w = 0.2f;
-        GameObject[] xx = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, this.xx, xy, xz };
+        GameObject[] glifi = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, xx, xy, xz };
         graf.transform.SetPositionAndRotation(new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
         distruggi();
         int leng = gens.GetLength(1); //numeros de generadores
@@ -1016,7 +1016,7 @@ public class ExampleClass : MonoBehaviour
         {
 
 
-            Vector3 see = new Vector3(massimo(gens, 0) / 2, massimo(gens, 1) / 2, massimo(gens, 2) / 2);
+            Vector3 centro = new Vector3(massimo(gens, 0) / 2, massimo(gens, 1) / 2, massimo(gens, 2) / 2);
 
             for (int xGG = 0; xGG < (massimo(gens, 0) + 1); xGG++)
             {
@@ -1024,16 +1024,16 @@ public class ExampleClass : MonoBehaviour
                 {
                     for (int zGG = 0; zGG < (massimo(gens, 2) + 1); zGG++)
                     {
-                        int[] ttt = new int[] { xGG, yGG, zGG };
-                        if (!cista(gens, ttt, leng))
+                        int[] punto = new int[] { xGG, yGG, zGG };
+                        if (!cista(gens, punto, leng))
                         {
                             hs[xGG + yGG + zGG]++;
                             dim++;
                             GameObject tempob = Instantiate(box,
-                                new Vector3(xGG, yGG, zGG) - see,
+                                new Vector3(xGG, yGG, zGG) - centro,
                                 transform.rotation, graf.transform
                             );
-                            tempob.GetComponent<boxe>().pos = tempob.transform.position+see;
+                            tempob.GetComponent<boxe>().pos = tempob.transform.position+centro;
                         }
                     }
                 }
@@ -1055,20 +1055,20 @@ public class ExampleClass : MonoBehaviour
             {
                 for (int i = 0; i < leng; i++)
                 {
-                    float nnn = 0;
+                    float lettere = 0;
                     string[] kk = new string[] { gens[0, i].ToString(), gens[1, i].ToString(), gens[2, i].ToString() };
                     int[] all = new int[] { (kk[0].Length), (kk[1].Length), (kk[2].Length) };
 
                     GameObject tempob = Instantiate(numgraf,
-                        new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
+                        new Vector3(gens[0, i], gens[1, i], gens[2, i]) - centro,
                         transform.rotation, graf.transform
                     );
-                    tempob.GetComponent<monomio>().pos = tempob.transform.position+see;
+                    tempob.GetComponent<monomio>().pos = tempob.transform.position+centro;
                     if (gens[0, i] == 0) //x==0
                     {
                         if (gens[1, i] == 0) //y==0
                         {
-                            Instantiate(xx[12], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
+                            Instantiate(glifi[12], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - centro,
                                 transform.rotation, tempob.transform
                             );
                             if (kk[2] != "1")
@@ -1076,18 +1076,18 @@ public class ExampleClass : MonoBehaviour
                                 for (int j = 0; j < all[2]; j++)
                                 {
                                     float d2 = (j + 1) * 10f / 100;
-                                    Instantiate(xx[kk[2][j] - '0'],
+                                    Instantiate(glifi[kk[2][j] - '0'],
                                         new Vector3(gens[0, i] - d2, gens[1, i] + 0.5f, gens[2, i] + d2) -
-                                        see, transform.rotation, tempob.transform
+                                        centro, transform.rotation, tempob.transform
                                     );
                                 }
                             }
 
-                            nnn = 1;
+                            lettere = 1;
                         }
                         else if (gens[2, i] == 0) //z==0
                         {
-                            Instantiate(xx[11], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
+                            Instantiate(glifi[11], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - centro,
                                 transform.rotation, tempob.transform
                             );
                             if (kk[1] != "1")
@@ -1095,18 +1095,18 @@ public class ExampleClass : MonoBehaviour
                                 for (int j = 0; j < all[1]; j++)
                                 {
                                     float d2 = (j + 1) * 10f / 100;
-                                    Instantiate(xx[kk[1][j] - '0'],
+                                    Instantiate(glifi[kk[1][j] - '0'],
                                         new Vector3(gens[0, i] - d2, gens[1, i] + 0.5f, gens[2, i] + d2) -
-                                        see, transform.rotation, tempob.transform
+                                        centro, transform.rotation, tempob.transform
                                     );
                                 }
                             }
 
-                            nnn = 1;
+                            lettere = 1;
                         }
                         else
                         {
-                            Instantiate(xx[11], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
+                            Instantiate(glifi[11], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - centro,
                                 transform.rotation, tempob.transform
                             );
                             if (kk[1] != "1")
@@ -1114,14 +1114,14 @@ public class ExampleClass : MonoBehaviour
                                 for (int j = 0; j < all[1]; j++)
                                 {
                                     float d2 = (j + 1) * 10f / 100;
-                                    Instantiate(xx[kk[1][j]-'0'],
+                                    Instantiate(glifi[kk[1][j]-'0'],
                                         new Vector3(gens[0, i] - d2, gens[1, i] + 0.5f, gens[2, i] + d2) -
-                                        see, transform.rotation,tempob.transform
+                                        centro, transform.rotation,tempob.transform
                                         );
                                 }
                             }
 
-                            Instantiate(xx[12], new Vector3(gens[0, i] - w, gens[1, i], gens[2, i] + w) - see,
+                            Instantiate(glifi[12], new Vector3(gens[0, i] - w, gens[1, i], gens[2, i] + w) - centro,
                                 transform.rotation, tempob.transform
                             );
                             if (kk[2] != "1")
@@ -1129,19 +1129,19 @@ public class ExampleClass : MonoBehaviour
                                 for (int j = 0; j < all[2]; j++)
                                 {
                                     float d2 = (j + all[1]) * 10f / 100;
-                                    Instantiate(xx[kk[2][j]-'0'],
+                                    Instantiate(glifi[kk[2][j]-'0'],
                                         new Vector3(gens[0, i] - d2 - w, gens[1, i] + 0.5f,
-                                            gens[2, i] + d2 + w) - see, transform.rotation, tempob.transform
+                                            gens[2, i] + d2 + w) - centro, transform.rotation, tempob.transform
                                     );
                                 }
                             }
 
-                            nnn = 2;
+                            lettere = 2;
                         }
                     }
                     else
                     {
-                        Instantiate(xx[10], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - see,
+                        Instantiate(glifi[10], new Vector3(gens[0, i], gens[1, i], gens[2, i]) - centro,
                             transform.rotation,tempob.transform
                         );
                         if (kk[0] != "1")
@@ -1149,8 +1149,8 @@ public class ExampleClass : MonoBehaviour
                             for (int j = 0; j < all[0]; j++)
                             {
                                 float d2 = (j + 1) * 10f / 100;
-                                Instantiate(xx[kk[0][j]-'0'],
-                                    new Vector3(gens[0, i] - d2, gens[1, i] + 0.5f, gens[2, i] + d2) - see,
+                                Instantiate(glifi[kk[0][j]-'0'],
+                                    new Vector3(gens[0, i] - d2, gens[1, i] + 0.5f, gens[2, i] + d2) - centro,
                                     transform.rotation, tempob.transform
                                 );
                             }
@@ -1160,8 +1160,8 @@ public class ExampleClass : MonoBehaviour
                         {
                             if (gens[2, i] != 0)
                             {
-                                Instantiate(xx[12],
-                                    new Vector3(gens[0, i] - w, gens[1, i], gens[2, i] + w) - see,
+                                Instantiate(glifi[12],
+                                    new Vector3(gens[0, i] - w, gens[1, i], gens[2, i] + w) - centro,
                                     transform.rotation, tempob.transform
                                 );
                                 if (kk[2] != "1")
@@ -1169,41 +1169,41 @@ public class ExampleClass : MonoBehaviour
                                     for (int j = 0; j < all[2]; j++)
                                     {
                                         float d2 = (j + all[0]) * 10f / 100;
-                                        Instantiate(xx[kk[2][j]-'0'],
+                                        Instantiate(glifi[kk[2][j]-'0'],
                                             new Vector3(gens[0, i] - d2 - w, gens[1, i] + 0.5f,
-                                                gens[2, i] + d2 + w) - see, transform.rotation, tempob.transform
+                                                gens[2, i] + d2 + w) - centro, transform.rotation, tempob.transform
                                         );
                                     }
                                 }
 
-                                nnn = 2;
+                                lettere = 2;
                             }
                             else
                             {
-                                nnn = 1;
+                                lettere = 1;
                             }
                         }
                         else
                         {
-                            Instantiate(xx[11],
+                            Instantiate(glifi[11],
                                 new Vector3(gens[0, i] - w - all[0] / 10, gens[1, i],
-                                    gens[2, i] + w + all[0] / 10) - see, transform.rotation,tempob.transform
+                                    gens[2, i] + w + all[0] / 10) - centro, transform.rotation,tempob.transform
                             );
                             if (kk[1] != "1")
                             {
                                 for (int j = 0; j < all[1]; j++)
                                 {
                                     float d2 = (j + all[0]) * 10f / 100;
-                                    Instantiate(xx[kk[1][j]-'0'],
+                                    Instantiate(glifi[kk[1][j]-'0'],
                                         new Vector3(gens[0, i] - d2 - w, gens[1, i] + 0.5f, gens[2, i] + d2 + w) -
-                                        see, transform.rotation, tempob.transform);
+                                        centro, transform.rotation, tempob.transform);
                                 }
                             }
                             if (gens[2, i] != 0)
                             {
-                                Instantiate(xx[12],
+                                Instantiate(glifi[12],
                                     new Vector3(gens[0, i] - 2f * w - (all[0] + all[1]) * 10 / 100, gens[1, i],
-                                        gens[2, i] + 2f * w + (all[0] + all[1]) * 10 / 100) - see,
+                                        gens[2, i] + 2f * w + (all[0] + all[1]) * 10 / 100) - centro,
                                     transform.rotation, tempob.transform
                                 );
                                 if (kk[2] != "1")
@@ -1211,25 +1211,25 @@ public class ExampleClass : MonoBehaviour
                                     for (int j = 0; j < all[2]; j++)
                                     {
                                         float d2 = (j + all[0] + all[1]) * 10f / 100;
-                                        Instantiate(xx[int.Parse(kk[2][j].ToString())],
+                                        Instantiate(glifi[kk[2][j] - '0'],
                                             new Vector3(gens[0, i] - d2 - 2f * w, gens[1, i] + 0.5f,
-                                                gens[2, i] + d2 + 2f * w) - see, transform.rotation, tempob.transform
+                                                gens[2, i] + d2 + 2f * w) - centro, transform.rotation, tempob.transform
                                         );
                                     }
                                 }
 
-                                nnn = 3;
+                                lettere = 3;
                             }
                             else
                             {
-                                nnn = 2;
+                                lettere = 2;
                             }
                         }
                     }
-                    var randomPoint = new Vector3(1, 0, -1);
+                    var spostamento = new Vector3(1, 0, -1);
                     foreach (Transform child1 in tempob.transform)
                     {
-                        child1.transform.position += randomPoint * nnn * 3 / 30;
+                        child1.transform.position += spostamento * lettere * 3 / 30;
                     }
                 }
             }
@@ -1239,15 +1239,15 @@ public class ExampleClass : MonoBehaviour
     private int[,] minimalize(int[,] gens, int nume1)
     {
         int[,] gens1 = gens;
-        int[] see = new int[3];
+        int[] generatore = new int[3];
         for (int j = 0; j < gens1.GetLength(1) + 1; j++)
         {
             if (j < gens1.GetLength(1))
             {
-                see[0] = gens1[0, j];
-                see[1] = gens1[1, j];
-                see[2] = gens1[2, j];
-                if (cista(removerow(gens1, j), see, gens1.GetLength(1) - 1))
+                generatore[0] = gens1[0, j];
+                generatore[1] = gens1[1, j];
+                generatore[2] = gens1[2, j];
+                if (cista(removerow(gens1, j), generatore, gens1.GetLength(1) - 1))
                 {
                     gens1 = removerow(gens1, j);
                     j--;
@@ -1320,7 +1320,7 @@ public class ExampleClass : MonoBehaviour
 
     public gens generatori(string a)
     {
-        gens see = new gens();
+        gens risultato = new gens();
         string[] gens = a.Split(new char[1] { ';' });
 
         if (gens[0] == "")
@@ -1358,9 +1358,9 @@ public class ExampleClass : MonoBehaviour
             }
         }
 
-        see.numero = num;
-        see.generators = bb;
-        return see;
+        risultato.numero = num;
+        risultato.generators = bb;
+        return risultato;
     }
 
     private int massimo(int[,] gens, int w)
@@ -2052,7 +2052,7 @@ public class ExampleClass : MonoBehaviour
 
     public void grafico2(int novar, int[,] gens)
     {
-        GameObject[] xx = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, this.xx, xy, xz };
+        GameObject[] glifi = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, xx, xy, xz };
         distruggi();
         GameObject.Find("grafico").transform.rotation = Quaternion.Euler(0, 0, 0);
         if (!finito(gens)[0] || !finito(gens)[1] || !finito(gens)[2])
@@ -2080,35 +2080,35 @@ public class ExampleClass : MonoBehaviour
                 genss[1, i] = gens[1, i];
             }
         }
-        Vector3 see = new Vector3(massimo(genss, 0) / 2, 0, massimo(genss, 1) / 2);
-        int[,] z = new int[massimo(genss, 0) + 1, massimo(genss, 1) + 1];
+        Vector3 centro = new Vector3(massimo(genss, 0) / 2, 0, massimo(genss, 1) / 2);
+        int[,] conta = new int[massimo(genss, 0) + 1, massimo(genss, 1) + 1];
         for (int i = 0; i < (massimo(genss, 0) + 1); i++)
         {
             for (int j = 0; j < (massimo(genss, 1) + 1); j++)
             {
-                int[] ttt = new int[3];
+                int[] punto = new int[3];
                 if (novar == 0)
                 {
-                    ttt[0] = 0;
-                    ttt[1] = i;
-                    ttt[2] = j;
+                    punto[0] = 0;
+                    punto[1] = i;
+                    punto[2] = j;
                 }
                 else if (novar == 1)
                 {
-                    ttt[1] = 0;
-                    ttt[0] = i;
-                    ttt[2] = j;
+                    punto[1] = 0;
+                    punto[0] = i;
+                    punto[2] = j;
                 }
                 else if (novar == 2)
                 {
-                    ttt[2] = 0;
-                    ttt[0] = i;
-                    ttt[1] = j;
+                    punto[2] = 0;
+                    punto[0] = i;
+                    punto[1] = j;
                 }
 
-                if (!cista(gens, ttt, leng))
+                if (!cista(gens, punto, leng))
                 {
-                    Instantiate(quadrato, new Vector3(i, 0, j) - see,
+                    Instantiate(quadrato, new Vector3(i, 0, j) - centro,
                         transform.rotation, graf.transform
                     );
                 }
@@ -2121,29 +2121,29 @@ public class ExampleClass : MonoBehaviour
             {
                 for (int j = 0; j < (massimo(genss, 1) + 1); j++)
                 {
-                    int[] ttt = new int[3];
+                    int[] punto = new int[3];
                     if (novar == 0)
                     {
-                        ttt[0] = la;
-                        ttt[1] = i;
-                        ttt[2] = j;
+                        punto[0] = la;
+                        punto[1] = i;
+                        punto[2] = j;
                     }
                     else if (novar == 1)
                     {
-                        ttt[1] = la;
-                        ttt[0] = i;
-                        ttt[2] = j;
+                        punto[1] = la;
+                        punto[0] = i;
+                        punto[2] = j;
                     }
                     else if (novar == 2)
                     {
-                        ttt[2] = la;
-                        ttt[0] = i;
-                        ttt[1] = j;
+                        punto[2] = la;
+                        punto[0] = i;
+                        punto[1] = j;
                     }
 
-                    if (!(cista(gens, ttt, leng)))
+                    if (!(cista(gens, punto, leng)))
                     {
-                        z[i, j] += 1;
+                        conta[i, j] += 1;
                     }
                 }
             }
@@ -2153,16 +2153,16 @@ public class ExampleClass : MonoBehaviour
         {
             for (int j = 0; j < (massimo(genss, 1) + 1); j++)
             {
-                if (z[i, j] > 0)
+                if (conta[i, j] > 0)
                 {
-                    string aa = z[i, j].ToString();
-                    int leng1 = aa.Length;
+                    string cifre = conta[i, j].ToString();
+                    int leng1 = cifre.Length;
 
                     for (int v = 0; v < leng1; v++)
                     {
-                        Instantiate(xx[aa[v] - '0'],
+                        Instantiate(glifi[cifre[v] - '0'],
                             new Vector3(i + (-(leng1 / 2) + v) * 0.2f, 0.1f, j)
-                            - see,
+                            - centro,
                             transform.rotation, graf.transform
                         );
                     }
@@ -2174,7 +2174,7 @@ public class ExampleClass : MonoBehaviour
         {
             for (int j = 0; j < (massimo(genss, 1) + 1); j++)
             {
-                dim = dim + z[i, j];
+                dim = dim + conta[i, j];
             }
         }
         GameObject.Find("grafico").transform.rotation=Quaternion.Euler(-90, 225, 0);
