@@ -618,7 +618,7 @@ public class ExampleClass : MonoBehaviour
                             geng = minimalize(geng, geng.GetLength(1));
                             ideale = conversint(geng);
 
-                            butt(geng);
+                            grafico3(geng);
                         }
                         else
                         {
@@ -627,7 +627,7 @@ public class ExampleClass : MonoBehaviour
                             geng = minimalize(geng, geng.GetLength(1));
                             ideale = conversione(conversint(geng));
 
-                            butt(geng);
+                            grafico3(geng);
                         }
                     }
 
@@ -682,7 +682,7 @@ public class ExampleClass : MonoBehaviour
                         int[,] geng = generatori(ideale).generators;
                         geng = minimalize(geng, geng.GetLength(1));
                         ideale = conversint(geng);
-                        butt(geng);
+                        grafico3(geng);
                     }
                     else
                     {
@@ -690,7 +690,7 @@ public class ExampleClass : MonoBehaviour
                         int[,] geng = generatori(conversione2(ideale)).generators;
                         geng = minimalize(geng, geng.GetLength(1));
                         ideale = conversione(conversint(geng));
-                        butt(geng);
+                        grafico3(geng);
                     }
                 }
             }
@@ -998,7 +998,7 @@ public class ExampleClass : MonoBehaviour
     }
     
 
-    private void butt(int[,] gens)
+    private void grafico3(int[,] gens)
     {
         float w = 0.2f;
         GameObject[] glifi = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, xx, xy, xz };
@@ -2003,7 +2003,7 @@ public class ExampleClass : MonoBehaviour
             int[,] a = generatori(ideale).generators;
             a = minimalize(a, a.GetLength(1));
             ideale = conversint(a);
-            butt(a);
+            grafico3(a);
             if (brack)
             {
                 ideale = conversione(ideale);
