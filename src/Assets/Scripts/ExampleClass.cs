@@ -1426,7 +1426,7 @@ public class ExampleClass : MonoBehaviour
         {
             int[,] gens = generatori(gens1).generators;
             string[,] str = new string[3, generatori(gens1).numero];
-            string[] lul = new string[generatori(gens1).numero];
+            string[] parti = new string[generatori(gens1).numero];
             for (int i = 0; i < generatori(gens1).numero; i++)
             {
                 if (gens[0, i] != 0)
@@ -1474,10 +1474,10 @@ public class ExampleClass : MonoBehaviour
 
             for (int i = 0; i < generatori(gens1).numero; i++)
             {
-                lul[i] = str[0, i] + str[1, i] + str[2, i];
+                parti[i] = str[0, i] + str[1, i] + str[2, i];
             }
 
-            ideal = String.Join(",", lul);
+            ideal = String.Join(",", parti);
             if (ideal == "")
             {
                 ideal = "1";
@@ -1489,13 +1489,13 @@ public class ExampleClass : MonoBehaviour
 
     public string conversint(int[,] gens)
     {
-        string[] lul = new string[gens.GetLength(1)];
+        string[] parti = new string[gens.GetLength(1)];
         for (int i = 0; i < gens.GetLength(1); i++)
         {
-            lul[i] = gens[0, i] + "," + gens[1, i] + "," + gens[2, i];
+            parti[i] = gens[0, i] + "," + gens[1, i] + "," + gens[2, i];
         }
 
-        string idea = String.Join(");(", lul);
+        string idea = String.Join(");(", parti);
         idea = "(" + idea + ")";
         return idea;
     }
@@ -1831,13 +1831,13 @@ public class ExampleClass : MonoBehaviour
                 }
             }
 
-            string[] lul = new string[a.Length];
+            string[] parti = new string[a.Length];
             for (int i = 0; i < a.Length; i++)
             {
-                lul[i] = qq[0, i] + "," + qq[1, i] + "," + qq[2, i];
+                parti[i] = qq[0, i] + "," + qq[1, i] + "," + qq[2, i];
             }
 
-            idea = String.Join(");(", lul);
+            idea = String.Join(");(", parti);
             if (idea == "")
             {
                 idea = "0,0,0";
