@@ -12,6 +12,6 @@ public class look : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.rotation = Quaternion.Euler(0, 45, 0);
+        transform.rotation = Quaternion.Euler(rotation);
     }
 }
