@@ -1002,7 +1002,7 @@ public class ExampleClass : MonoBehaviour
     {
         float w = 0.2f;
         GameObject[] glifi = new GameObject[] { x0, x1, x2, x3, x4, x5, x6, x7, x8, x9, xx, xy, xz };
-        graf.transform.SetPositionAndRotation(new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+        graf.transform.SetPositionAndRotation(spawnPosition, new Quaternion(0, 0, 0, 0));
         distruggi();
         int leng = gens.GetLength(1); //numeros de generadores
         int mult = massimo(gens, 0) * massimo(gens, 1) * massimo(gens, 2);
